@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using GeometryLib;
 
 //usage: MESHFILE LAT LNG [LAT LNG]...
@@ -7,8 +8,8 @@ float[] lats = new float[pairs];
 float[] lngs = new float[pairs];
 for (int a = 0; a < pairs; a++)
 {
-    lats[a] = float.Parse(args[1 + 2 * a]);
-    lngs[a] = float.Parse(args[2 + 2 * a]);
+    lats[a] = float.Parse(args[1 + 2 * a], CultureInfo.InvariantCulture);
+    lngs[a] = float.Parse(args[2 + 2 * a], CultureInfo.InvariantCulture);
 }
 Console.WriteLine(new ROI(lats, lngs, "example").getString());
 

@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace GeometryLib
 {
     public class ROI
@@ -12,7 +14,7 @@ namespace GeometryLib
             for (int a = 0; a < lats.Length; a++)
             {
                 // lngs is indexed by lats, so it must be at least as long as lats.
-                roistring += lats[a].ToString() + " " + lngs[a].ToString();
+                roistring += lats[a].ToString(CultureInfo.InvariantCulture) + " " + lngs[a].ToString(CultureInfo.InvariantCulture);
 
                 // No comma after the last point; empty arrays leave the string empty.
                 if (a != lats.Length - 1)

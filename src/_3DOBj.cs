@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
@@ -59,9 +60,8 @@ namespace GeometryLib
             // full triple are skipped, so six floats give two points.
             for (int a = 0; a <= myMesh.vertices.Length - 3; a = a + 3)
             {
-                // ToString uses the current culture, so the decimal separator may itself be a
-                // comma.
-                serializablepoints.Add(myMesh.vertices[a].ToString() + "," + myMesh.vertices[a + 1].ToString() + "," + myMesh.vertices[a + 2].ToString());
+                // ToString uses the invariant culture, so the decimal separator is a point.
+                serializablepoints.Add(myMesh.vertices[a].ToString(CultureInfo.InvariantCulture) + "," + myMesh.vertices[a + 1].ToString(CultureInfo.InvariantCulture) + "," + myMesh.vertices[a + 2].ToString(CultureInfo.InvariantCulture));
 
             }
 
@@ -73,7 +73,7 @@ namespace GeometryLib
             {
                 // The footprint keeps x and z and drops y, so points differing only in height
                 // collapse into one line.
-                serializablepoints.Add(myMesh.vertices[a].ToString() + "," + myMesh.vertices[a + 2].ToString());
+                serializablepoints.Add(myMesh.vertices[a].ToString(CultureInfo.InvariantCulture) + "," + myMesh.vertices[a + 2].ToString(CultureInfo.InvariantCulture));
             }
             File.WriteAllLines(pathName.Replace(".v", "_footprint.v"), serializablepoints.Distinct().ToArray());
 

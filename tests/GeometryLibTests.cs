@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -17,14 +18,16 @@ public class GeometryLibTests
     }
 
     [Fact]
-    public void RoiStringListsThePoints()
+    public void RoiStringWritesPointsWithADecimalPoint()
     {
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         Assert.Equal("52.1 4.3,52.2 4.4", new ROI(new float[] { 52.1f, 52.2f }, new float[] { 4.3f, 4.4f }, "x").getString());
     }
 
     [Fact]
     public void MeshUndumpWritesDistinctVerticesAndFootprint()
     {
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         float[] vertices = { 4.5f, 6, 7, 4.5f, 6, 7, 4.5f, 9, 7, 1, 2, 3 };
         string path = Dump(new SerializableMeshInfo { vertices = vertices });
 
