@@ -20,5 +20,5 @@ if (mesh == null)
     return 1;
 }
 Console.WriteLine("Read " + mesh.vertices.Length / 3 + " vertices");
-Console.WriteLine("Wrote " + args[0].Replace(".v", "_vertices.v") + " and " + args[0].Replace(".v", "_footprint.v"));
+Console.WriteLine("Wrote " + System.IO.Path.ChangeExtension(args[0], null) + "_vertices.v and " + System.IO.Path.ChangeExtension(args[0], null) + "_footprint.v");
 return 0;

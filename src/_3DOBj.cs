@@ -46,8 +46,8 @@ namespace GeometryLib
             //set the format for a readable .mesh file
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new MeshInfoBinder();
-            //set the read/write specifics for the mesh file
-            FileStream file = new FileStream(pathName, FileMode.Open);
+            //set the read specifics for the mesh file
+            using FileStream file = new FileStream(pathName, FileMode.Open, FileAccess.Read);
             
             //read the file in bytes using the SerializableMeshInfo, defined as a class above
             SerializableMeshInfo myMesh = (SerializableMeshInfo)bf.Deserialize(file);
@@ -67,7 +67,7 @@ namespace GeometryLib
 
             // Distinct keeps the first occurrence of each text, so shared vertices are written
             // once and file order follows the mesh.
-            File.WriteAllLines(pathName.Replace(".v", "_vertices.v"), serializablepoints.Distinct().ToArray());
+            File.WriteAllLines(Path.ChangeExtension(pathName, null) + "_vertices.v", serializablepoints.Distinct().ToArray());
             serializablepoints.Clear();
             for (int a = 0; a <= myMesh.vertices.Length - 3; a = a + 3)
             {
@@ -75,7 +75,7 @@ namespace GeometryLib
                 // collapse into one line.
                 serializablepoints.Add(myMesh.vertices[a].ToString(CultureInfo.InvariantCulture) + "," + myMesh.vertices[a + 2].ToString(CultureInfo.InvariantCulture));
             }
-            File.WriteAllLines(pathName.Replace(".v", "_footprint.v"), serializablepoints.Distinct().ToArray());
+            File.WriteAllLines(Path.ChangeExtension(pathName, null) + "_footprint.v", serializablepoints.Distinct().ToArray());
 
 
             return myMesh;

@@ -9,9 +9,9 @@ using Xunit;
 public class GeometryLibTests
 {
     //writes the object to a mesh file in a fresh temp folder whose path holds no ".v"
-    static string Dump(object graph)
+    static string Dump(object graph, string name = "m.v")
     {
-        string path = Path.Combine(Directory.CreateTempSubdirectory("mesh").FullName, "m.v");
+        string path = Path.Combine(Directory.CreateTempSubdirectory("mesh").FullName, name);
         using (FileStream file = File.Create(path))
             new BinaryFormatter().Serialize(file, graph);
         return path;
@@ -34,6 +34,15 @@ public class GeometryLibTests
         Assert.Equal(vertices, _3DOBj.MeshUndump(path).vertices);
         Assert.Equal(new[] { "4.5,6,7", "4.5,9,7", "1,2,3" }, File.ReadAllLines(path.Replace(".v", "_vertices.v")));
         Assert.Equal(new[] { "4.5,7", "1,3" }, File.ReadAllLines(path.Replace(".v", "_footprint.v")));
+    }
+
+    [Fact]
+    public void MeshUndumpOfAnotherExtensionKeepsTheMeshFile()
+    {
+        string path = Dump(new SerializableMeshInfo { vertices = new float[] { 1, 2, 3 } }, "m.mesh");
+        _3DOBj.MeshUndump(path);
+        Assert.Equal(new float[] { 1, 2, 3 }, _3DOBj.MeshUndump(path).vertices);
+        Assert.Equal(new[] { "1,2,3" }, File.ReadAllLines(Path.Combine(Path.GetDirectoryName(path), "m_vertices.v")));
     }
 
     [Fact]
